@@ -46,7 +46,7 @@ namespace QuaroZo
                 {
                     List<string> _theFiles = FileSelector.DwgFiles;
 
-                    StatusDialogByLisp.SD_Initialize(_ToolName, "Was wird gemacht", "Zeichnungen");
+                    StatusDialogByLisp.SD_Initialize(mInitialize._ToolName, "Was wird gemacht", "Zeichnungen");
                     foreach (string _file in _theFiles)
                     {
                         StatusDialogByLisp.SD_AddItem(_file);
@@ -191,7 +191,7 @@ namespace QuaroZo
                 StreamWriter _logWriter = new StreamWriter(_logFilePath);
                 List<string> _theFiles = FileSelector.DwgFiles;
 
-                StatusDialogByLisp.SD_Initialize(_ToolName, "Was wird gemacht", "Zeichnungen");
+                StatusDialogByLisp.SD_Initialize(mInitialize._ToolName, "Was wird gemacht", "Zeichnungen");
                 foreach (string _file in _theFiles )
                 {
                     StatusDialogByLisp.SD_AddItem(_file);

@@ -11,7 +11,7 @@ namespace QuaroZo.PrisaLor
     internal static class Connector
     {
 
-        private const string ServiceAddress = "http://licensing.example/ToolService.svc";
+        private static string ServiceAddress { get { return Properties.Settings.Default.ServiceAddress; } }
 
         /// <summary>
         /// Die Adresse vom Webservice

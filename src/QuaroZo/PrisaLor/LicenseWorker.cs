@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using acMain;
-using acSupport;
 using QuaroZo.ToolMain;
 
 namespace QuaroZo.PrisaLor

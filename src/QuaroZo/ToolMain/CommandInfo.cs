@@ -137,7 +137,7 @@ namespace QuaroZo.ToolMain
         private void SetEmptyImage()
         {
             // Uses the cmdIcon resource and stores it as BMP bytes like the passed-in images.
-            System.Drawing.Bitmap _defaultImage = Resources.cmdIcon;
+            System.Drawing.Bitmap _defaultImage = Properties.Resources.cmdIcon;
             System.IO.MemoryStream _stream = new System.IO.MemoryStream();
             _defaultImage.Save(_stream, System.Drawing.Imaging.ImageFormat.Bmp);
             _ImageData = _stream.ToArray();
