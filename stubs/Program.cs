@@ -44,7 +44,7 @@ namespace Autodesk.AutoCAD
         }
 
         /// <summary>Runs the plug-in's [CommandMethod] of that name, as the CAD program does.</summary>
-        public static void RunCommand(Assembly plugin, string name)
+        private static void RunCommand(Assembly plugin, string name)
         {
             if (name == "")
                 return;

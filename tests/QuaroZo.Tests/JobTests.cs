@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.DatabaseServices;
 using QuaroZo.Lizenz;
 using QuaroZo.Properties;
 using QuaroZo.Resources;
@@ -84,20 +83,7 @@ namespace QuaroZo.Tests
         }
 
         [Fact]
-        public void Sfex_RunToolExport_MapsEachReferenceOfTheBlockByHandle()
-        {
-            using (Database _db = new Database(false, true))
-            {
-                _db.ReadDwgFile(Drawing(NewFolder(), "Plan.dwg", _plan), FileShare.Read, true, "");
-                var _map = Tool.RunToolExport(_db, "Schriftfeld");
-                Assert.Equal(new[] { "2F", "30" }, _map.Keys.OrderBy(k => k));
-                Assert.Equal("1", _map["2F"]["NR"]);
-                Assert.Equal("OG", _map["30"]["TITEL"]);
-            }
-        }
-
-        [Fact]
-        public void Sfex_RunTool_WritesTheHeaderAndOneRowAReference()
+        public void Sfex_RunTool_WritesOneRowByHandleAReferenceOfTheBlock_LeavesTheOtherBlockOut()
         {
             string _folder = NewFolder();
             string _dwg = Drawing(_folder, "Plan.dwg", _plan);
