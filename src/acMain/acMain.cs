@@ -88,8 +88,10 @@ namespace acMain
         public static bool LicenseGranted()
         {
             _myInit();
-            if (mInitialize._LizenzInProgress || !mInitialize._LizenzOK)
-                mInitialize._ed.WriteMessage("\n" + (mInitialize._LizenzInProgress ? CommonRes.LicenseInProgress : CommonRes.LicenseDenied) + "\n");
+            if (mInitialize._LizenzInProgress)
+                mInitialize._ed.WriteMessage("\n" + CommonRes.LicenseInProgress + "\n");
+            else if (!mInitialize._LizenzOK)
+                mInitialize._ed.WriteMessage("\n" + CommonRes.LicenseDenied + "\n");
             return !mInitialize._LizenzInProgress && mInitialize._LizenzOK;
         }
 
