@@ -67,7 +67,7 @@ namespace QuaroZo
                                 try
                                 {
                                     Dictionary<string, Dictionary<string, string>> _blocksInDrawing = new Dictionary<string, Dictionary<string, string>>();
-                                    BatchWork(_selectedDB, _file, _SearchedBlockName, out _blocksInDrawing);
+                                    _somewhereFailed = BatchWork(_selectedDB, _file, _SearchedBlockName, out _blocksInDrawing);
                                     _resultData.Add(_file, _blocksInDrawing);
                                 }
                                 catch (System.Exception other_ex)
@@ -80,6 +80,8 @@ namespace QuaroZo
                             {
                                 _LogEntry += "\t*ERROR*[001]: " + ex.Message;
                                 _somewhereFailed = true;
+                                // nicht gelesen: nichts zu speichern
+                                _savedError = true;
                             }
                             finally
                             {
@@ -208,12 +210,12 @@ namespace QuaroZo
                     {
                         #region open and save the drawing
                         _LogEntry = _file;
-                        Application.DocumentManager.Open(_file, false, "");
+                        Document _openedDoc = Application.DocumentManager.Open(_file, false, "");
 
-                        // save&close   
+                        // save&close, nur die eben geöffnete Zeichnung
                         foreach (Document _doc in Application.DocumentManager)
                         {
-                            if (_doc.CommandInProgress.ToUpper() != _processCommand)
+                            if (_doc == _openedDoc && _doc.CommandInProgress.ToUpper() != _processCommand)
                             {
                                 _doc.PushDbmod();
 
@@ -227,7 +229,13 @@ namespace QuaroZo
 
                         #endregion
                     }
-                    catch { _somewhereFailed = true; }
+                    catch (System.Exception ex)
+                    {
+                        _LogEntry += "\t*ERROR*[001]: " + ex.Message;
+                        _somewhereFailed = true;
+                    }
+
+                    _logWriter.WriteLine(_LogEntry);
 
                     StatusDialogByLisp.SD_PerformStep(_somewhereFailed);
                 }

@@ -111,16 +111,25 @@ namespace QuaroZo.Tests
             string _log = Directory.GetFiles(_bin, "QuaroZo_LOG_*.txt").OrderBy(File.GetLastWriteTime).Last();
             Assert.Equal(new[] { _a, _b }, File.ReadAllLines(_log).Take(2));
             Assert.StartsWith(Path.Combine(_folder, "c.dwg") + "\t*ERROR*[001]", File.ReadAllLines(_log)[2]);
+
+            // mit Speichern: die unlesbare Zeichnung wird nicht überschrieben
+            File.Delete(Path.Combine(_active, "Plan.txt"));
+            using (AnswerDialogs(_folder))
+                Run(() => BatchTool.RunToolBatchExport(true), "Schriftfeld\n");
+            Assert.Equal("kein Zeichnungsformat", File.ReadAllText(Path.Combine(_folder, "c.dwg")));
         }
 
         [Fact]
-        public void BatchOpen_SavesAndClosesEachGoodDrawing_KeepsTheActiveOne()
+        public void BatchOpen_SavesAndClosesEachGoodDrawing_LeavesTheOpenOnes()
         {
             string _folder = NewFolder();
             string _a = Drawing(_folder, "a.dwg", _plan[0]);
             string _broken = Path.Combine(_folder, "c.dwg");
             File.WriteAllText(_broken, "kein Zeichnungsformat");
+            string _other = Drawing(NewFolder(), "Other.dwg", _plan[1]);
+            Open(_other);
             Document _active = Open(Drawing(NewFolder(), "Plan.dwg", _plan));
+            Document[] _before = Application.DocumentManager.Cast<Document>().ToArray();
             _active.CommandInProgress = "SFBATCHOPEN";
             using (AnswerDialogs(_folder))
                 Run(() => BatchTool.RunToolBatchReallyOpenDocument(true));
@@ -128,7 +137,8 @@ namespace QuaroZo.Tests
 
             Assert.Equal(new[] { "AC1024", _plan[0] }, File.ReadAllLines(_a));
             Assert.Equal("kein Zeichnungsformat", File.ReadAllText(_broken));
-            Assert.Equal(new[] { _active }, Application.DocumentManager.Cast<Document>());
+            Assert.Equal(_before, Application.DocumentManager.Cast<Document>());
+            Assert.Equal(new[] { "AC1021", _plan[1] }, File.ReadAllLines(_other));
             Assert.Single(Directory.GetFiles(_folder, "QuaroZo_LOG_*.txt"));
         }
     }
