@@ -66,7 +66,7 @@ namespace QuaroZo
 
                                 try
                                 {
-                                    Dictionary<string, Dictionary<string, string>> _blocksInDrawing = new Dictionary<string, Dictionary<string, string>>();
+                                    Dictionary<string, Dictionary<string, string>> _blocksInDrawing;
                                     _somewhereFailed = BatchWork(_selectedDB, _file, _SearchedBlockName, out _blocksInDrawing);
                                     _resultData.Add(_file, _blocksInDrawing);
                                 }
@@ -185,7 +185,6 @@ namespace QuaroZo
             DirectorySelector FileSelector = new DirectorySelector("Zeichnungsverzeichnis wählen", "Zeichnungen die bearbeitet werden sollen:");
             if (FileSelector.ShowDialog() == DialogResult.OK)
             {
-                string _logDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 string _logFilePath = FileSelector.SelectedPath;
                 _logFilePath += _logFilePath.EndsWith("\\") ? "" : "\\";
                 _logFilePath += mInitialize._ToolName + "_LOG_" + DateTime.Now.ToLongDateString().Replace(".", "") + "_" + DateTime.Now.ToLongTimeString().Replace(":", "") + ".txt";
