@@ -209,21 +209,18 @@ namespace QuaroZo
                     {
                         #region open and save the drawing
                         _LogEntry = _file;
-                        Document _openedDoc = Application.DocumentManager.Open(_file, false, "");
+                        Document _doc = Application.DocumentManager.Open(_file, false, "");
 
                         // save&close, nur die eben geöffnete Zeichnung
-                        foreach (Document _doc in Application.DocumentManager)
+                        if (_doc.CommandInProgress.ToUpper() != _processCommand)
                         {
-                            if (_doc == _openedDoc && _doc.CommandInProgress.ToUpper() != _processCommand)
-                            {
-                                _doc.PushDbmod();
+                            _doc.PushDbmod();
 
-                                if (_SAVEDRAWING)
-                                { _doc.SendStringToExecute("(Command \"_.QSAVE\" \"_.CLOSE\") ", false, true, true); }
-                                else
-                                { _doc.SendStringToExecute("(Command \"_.CLOSE\") ", false, true, true); }
-                                
-                            }
+                            if (_SAVEDRAWING)
+                            { _doc.SendStringToExecute("(Command \"_.QSAVE\" \"_.CLOSE\") ", false, true, true); }
+                            else
+                            { _doc.SendStringToExecute("(Command \"_.CLOSE\") ", false, true, true); }
+                            
                         }
 
                         #endregion
